@@ -1,0 +1,9 @@
+using System;
+using Volo.Abp.Domain.Repositories;
+
+namespace Zalvotia.Ics.TestRoom.Records
+{
+    public interface ITestRoomCloseRepository : IRepository<TestRoomClose, Guid>
+    {
+    }
+}
