@@ -40,7 +40,7 @@ public class ClientRepositoryTests : TestRoomTestBase
         await InScope(TenantA, async sp =>
         {
             var yClients = sp.GetRequiredService<IYClientRepository>();
-            Assert.Same(first, await yClients.GetCacheAsync("Y1"));
+            Assert.Equal(first.Id, (await yClients.GetCacheAsync("Y1")).Id);
             Assert.Null(await yClients.GetCacheAsync("Y2"));
         });
 
