@@ -1,7 +1,5 @@
 using System.Linq;
 using Zalvotia.Ics.TestRoom.Records;
-using Zalvotia.Ics.TestRoom.Records;
-using Zalvotia.Ics.TestRoom.Records;
 using Volo.Abp.Domain.Repositories;
 using Volo.Abp.EntityFrameworkCore;
 using Zalvotia.Ics.TestRoom.EntityFrameworkCore;

@@ -1,7 +1,5 @@
 using System.Linq;
 using Zalvotia.Ics.TestRoom.Rules;
-using Zalvotia.Ics.TestRoom.Rules;
-using Zalvotia.Ics.TestRoom.Rules;
 using Volo.Abp.Domain.Repositories;
 using Volo.Abp.EntityFrameworkCore;
 using Zalvotia.Ics.TestRoom.EntityFrameworkCore;
