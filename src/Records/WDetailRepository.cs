@@ -25,9 +25,9 @@ namespace Zalvotia.Ics.TestRoom.Records
         /// </summary>
         public async Task<List<WDetail>> GetAllListAsync(Guid recordId)
         {
-            var dbSet = await GetQueryableAsync();
+            var queryable = await GetQueryableAsync();
             // The list is built synchronously, so the database call blocks this thread.
-            return dbSet.Where(x => x.RecordId == recordId).ToList();
+            return queryable.Where(x => x.RecordId == recordId).ToList();
         }
     }
 }

@@ -23,9 +23,9 @@ namespace Zalvotia.Ics.TestRoom.Rules
         /// </summary>
         public async Task<KRule> GetAsync(string code, string strengthLevel, int age)
         {
-            var dbSet = await GetQueryableAsync();
+            var queryable = await GetQueryableAsync();
             // Code always filters, so a null code matches only rows whose code is null.
-            var query = dbSet.Where(x => x.Code == code)
+            var query = queryable.Where(x => x.Code == code)
                 .WhereIf(!string.IsNullOrEmpty(strengthLevel), x => x.StrengthLevel == strengthLevel)
                 .WhereIf(age > 0, x => x.Age == age);
             // Takes the first match with no ordering, so when several rules fit the result is not

@@ -24,9 +24,9 @@ namespace Zalvotia.Ics.TestRoom.Rules
         /// </summary>
         public async Task<WRule> GetByNameAsync(string name)
         {
-            var dbSet = await GetQueryableAsync();
+            var queryable = await GetQueryableAsync();
             // Runs synchronously inside the async method, so the database call blocks this thread.
-            return dbSet.FirstOrDefault(x => x.Name == name);
+            return queryable.FirstOrDefault(x => x.Name == name);
         }
     }
 }
