@@ -29,9 +29,7 @@ public class KClientRepository : EfCoreRepository<ITestRoomDbContext, KClient, G
         // Disabling the tenant filter lets a code match a station of any tenant; the scope ends
         // when the method returns.
         using var _ = DataFilter.Disable<IMultiTenant>();
-        {
-            return  await FindAsync(x => x.Code == code);
-        }
+        return await FindAsync(x => x.Code == code);
     }
 
     /// <summary>
@@ -42,7 +40,6 @@ public class KClientRepository : EfCoreRepository<ITestRoomDbContext, KClient, G
     {
         var queryable = await GetQueryableAsync();
         var query = queryable.Select(x=>x.Code);
-        var array= await AsyncExecuter.ToArrayAsync(query);
-        return array;
+        return await AsyncExecuter.ToArrayAsync(query);
     }
 }

@@ -43,7 +43,6 @@ public class WClientRepository : EfCoreRepository<ITestRoomDbContext, WClient, G
     public async Task<string[]> GetClientCodeArray()
     {
         var list=await GetListAsync();
-        var array=list.Select(x=>x.Code).ToArray();
-        return array;
+        return list.Select(x=>x.Code).ToArray();
     }
 }

@@ -51,7 +51,6 @@ public class YClientRepository : EfCoreRepository<ITestRoomDbContext, YClient, G
     public async Task<string[]> GetClientCodeArray()
     {
         var list=await GetListAsync();
-        var array=list.Select(x=>x.Code).ToArray();
-        return array;
+        return list.Select(x=>x.Code).ToArray();
     }
 }
